@@ -1,0 +1,7 @@
+/// <summary>
+/// Writes out any data still held pending.
+/// </summary>
+internal interface IFlushable
+{
+	void Flush();
+}

@@ -1,0 +1,7 @@
+internal interface IRecordSource
+{
+	/// <summary>
+	/// Hands out a cursor over this source's records.
+	/// </summary>
+	IRecordCursor GetCursor();
+}

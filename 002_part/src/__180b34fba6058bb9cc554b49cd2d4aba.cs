@@ -9,8 +9,3 @@ internal interface IValueReader
     object ReadValue();
     void Reset();
 }
-
-internal interface IFlushable
-{
-    void Flush();
-}

@@ -132,6 +132,10 @@ namespace _VirtualAntenna
             vs.Point = new CPointF(AntennaPoint.X, AntennaPoint.Y);
             vs.Azimuth = lresu.Azimuth;
             ResuPoint = lresu.Point;
+            // A failed estimate has no heading: keep it out of the average, or it spoils the
+            // next estimates once the antenna starts again.
+            if (!Status.IsValid)
+                return;
 
             // Turns a math angle (counterclockwise from +X) into a compass-style azimuth
             // (clockwise from +Y). For example, a heading of 0 rad gives PI/2, and PI gives -PI/2,

@@ -95,6 +95,7 @@ namespace _MachinesFP
 
         static CPointF[] ptTriLabor = new CPointF[3];
         static CPointF[] ptRectBarTrans = new CPointF[4];
+        static CPointF[] ptSectionTrans = new CPointF[4];
 
         static float anchoLabor = 20;
         static float alfaBar = 1;
@@ -337,20 +338,20 @@ namespace _MachinesFP
 
                     for (int i = 0; i < 4; i++)
                     {
-                        // ptRectBarTrans serves as a scratch buffer for each section's corners, so
-                        // it is overwritten on every pass.
-                        ptRectBarTrans[i] = SectionsTransform[q, i];
+                        // ptSectionTrans serves as a scratch buffer for each section's corners, so
+                        // it is overwritten on every pass; ptRectBarTrans keeps the whole bar.
+                        ptSectionTrans[i] = SectionsTransform[q, i];
                     }
 
                     // Even-indexed sections use colorBarA and odd ones colorBarB, so neighbouring
                     // sections always differ in color.
                     if ((q % 2) == 0)
                     {
-                        OpenGl.DibujarPoligono(ptRectBarTrans, colorBarA, alfaBar);
+                        OpenGl.DibujarPoligono(ptSectionTrans, colorBarA, alfaBar);
                     }
                     else
                     {
-                        OpenGl.DibujarPoligono(ptRectBarTrans, colorBarB, alfaBar);
+                        OpenGl.DibujarPoligono(ptSectionTrans, colorBarB, alfaBar);
                     }
 
 

@@ -23,23 +23,22 @@ namespace _VirtualAntenna
             ///<summary>
             ///X-Y & Radianes
             ///</summary>
-            public AntennaState(float valueX, float valueY, float valueFloat)
+            public AntennaState(float valueX, float valueY, float valueAzimuth)
             {
                 // In a struct constructor, every field must be assigned; this assigns Point
                 // through its X and Y.
                 Point.X = valueX;
                 Point.Y = valueY;
-                Azimuth = valueFloat;
+                Azimuth = valueAzimuth;
             }
 
             ///<summary>
             ///Point + Floar
             ///</summary>
-            public AntennaState(CPointF valuePoint, float valueFloat)
+            public AntennaState(CPointF valuePoint, float valueAzimuth)
             {
-                // Stores the given point value as it is.
                 Point = valuePoint;
-                Azimuth = valueFloat;
+                Azimuth = valueAzimuth;
             }
 
         }

@@ -44,10 +44,10 @@ namespace _VirtualAntenna
         /// Placeholder state holding -1 values; the first UpdatePoint call overwrites its point
         /// before anything reads it.
         /// </summary>
-        private static AntennaState vs = new AntennaState(-1f, -1f, -1f);
-        private static int _buffAverage = 0;
+        private static AntennaState _LastState = new AntennaState(-1f, -1f, -1f);
+        private static int _LastTickCount = 0;
         private static float _LastResuAzimutRad = 0;
-        private static float[] buf = new float[6];
+        private static float[] buffAverageSpeedAngular = new float[6];
         #endregion
 
         #region Setup
@@ -110,7 +110,7 @@ namespace _VirtualAntenna
                 Status.IsValid = false;
                 _FirstRun = false;
                 _NextRun = true;
-                vs.Point = new CPointF(AntennaPoint.X, AntennaPoint.Y);
+                _LastState.Point = AntennaPoint;
                 ResuPoint = new CPointF(float.NaN, float.NaN);
                 return;
             }
@@ -118,19 +118,19 @@ namespace _VirtualAntenna
             {
                 // The seed heading is the direction of travel from the first fix to this one. If
                 // both fixes coincide, Atan2(0,0) gives 0.
-                vs.Azimuth = (float)Math.Atan2(AntennaPoint.Y - vs.Point.Y, AntennaPoint.X - vs.Point.X);
+                _LastState.Azimuth = (float)Math.Atan2(AntennaPoint.Y - _LastState.Point.Y, AntennaPoint.X - _LastState.Point.X);
                 _NextRun = false;
             }
 
             Status.IsValid = true;
 
             //Estimando Azimut Sobre RBO a partir de Posicion y Orientacion del giro de las Ruedas.           
-            AntennaState lresu = add_offset2(vs, AntennaPoint);
+            AntennaState lresu = add_offset2(_LastState, AntennaPoint);
 
             // Store the raw fix, not the estimated point, because add_offset2 projects back from
             // the raw previous position.
-            vs.Point = new CPointF(AntennaPoint.X, AntennaPoint.Y);
-            vs.Azimuth = lresu.Azimuth;
+            _LastState.Point = AntennaPoint;
+            _LastState.Azimuth = lresu.Azimuth;
             ResuPoint = lresu.Point;
             // A failed estimate has no heading: keep it out of the average, or it spoils the
             // next estimates once the antenna starts again.
@@ -140,7 +140,7 @@ namespace _VirtualAntenna
             // Turns a math angle (counterclockwise from +X) into a compass-style azimuth
             // (clockwise from +Y). For example, a heading of 0 rad gives PI/2, and PI gives -PI/2,
             // which is then wrapped to 3PI/2.
-            ResuAzimutRad = (float)Math.PI/2 - vs.Azimuth; 
+            ResuAzimutRad = (float)Math.PI/2 - _LastState.Azimuth; 
            
             if (ResuAzimutRad < 0)
                 ResuAzimutRad = ResuAzimutRad + (float)Math.PI*2;
@@ -161,10 +161,8 @@ namespace _VirtualAntenna
         /// </summary>
         private static AntennaState add_offset2(AntennaState prev, CPointF aPoint)
         {
-            float PrevAzimutAbsRad;
-            
-            CPointF ractCentroEnPrev = new CPointF(prev.Point.X, prev.Point.Y);
-            PrevAzimutAbsRad = prev.Azimuth;
+            CPointF ractCentroEnPrev = prev.Point;
+            float PrevAzimutAbsRad = prev.Azimuth;
 
             CPointF lAntenSin = new CPointF
                 (prev.Point.X - Setup.OffsetVertical * (float)Math.Cos(PrevAzimutAbsRad),
@@ -173,9 +171,7 @@ namespace _VirtualAntenna
             CPointF PointResu = GetIntersectionPoint(aPoint, Setup.OffsetVertical, lAntenSin, ractCentroEnPrev);
             float l_azimutaux = (float)Math.Atan2(aPoint.Y - PointResu.Y, aPoint.X - PointResu.X);
 
-            AntennaState vs2 = new AntennaState(PointResu, l_azimutaux);
-           
-            return vs2;          
+            return new AntennaState(PointResu, l_azimutaux);
         }
 	    #endregion
 
@@ -194,27 +190,23 @@ namespace _VirtualAntenna
             float b = 2 * (vx * (Antena.X - P.X) + vy * (Antena.Y - P.Y));
 
             float c = (Antena.X - P.X) * (Antena.X - P.X) + (Antena.Y - P.Y) * (Antena.Y - P.Y) - R * R;
-            float det;
-            CPointF Resu;
-            det = b * b - 4 * a * c;
+            float det = b * b - 4 * a * c;
             // If a is near zero, Antena and wPoint coincide (OffsetVertical is 0), so there is no
             // line to intersect.
             if ((a <= 0.0000001) || (det < 0))
             {
                 // No real solutions.
-                Resu = new CPointF(float.NaN,float.NaN);
                 Status.IsValid = false;
                 _FirstRun = true;
                 _NextRun = false;
-                return Resu;
+                return new CPointF(float.NaN,float.NaN);
             }
 
             if (det == 0)
             {
                 // One solution.
                 t = -b / (2 * a);                             
-                Resu = new CPointF(Antena.X + t * vx,Antena.Y + t * vy);                
-                return Resu;
+                return new CPointF(Antena.X + t * vx,Antena.Y + t * vy);
             }
             // Two solutions.
             t = (float)((-b + Math.Sqrt(det)) / (2 * a));
@@ -237,7 +229,7 @@ namespace _VirtualAntenna
         {
             // Uses the elapsed time since the last call. A gap outside (0, 2) seconds yields zero
             // speed but still refreshes the stored time and angle.
-            float SpeedAngular_time = (Environment.TickCount - _buffAverage) / 1000f;
+            float SpeedAngular_time = (Environment.TickCount - _LastTickCount) / 1000f;
             SpeedAngular = 0;
             if (SpeedAngular_time > 0 && SpeedAngular_time < 2)
             {
@@ -249,13 +241,13 @@ namespace _VirtualAntenna
                 else if (SpeedAngular_w > Math.PI / 2)
                     SpeedAngular_w = SpeedAngular_w - 2 * (float)Math.PI;
                 SpeedAngular = SpeedAngular_w / SpeedAngular_time;
-                SpeedAngular = GeometryGua.AverageStdFloat(buf, Setup.SpeedAngularAverageCount, SpeedAngular);
+                SpeedAngular = GeometryGua.AverageStdFloat(buffAverageSpeedAngular, Setup.SpeedAngularAverageCount, SpeedAngular);
 
                 //Speed Angular aplicar factor de ajuste
                 SpeedAngular *= Setup.FactorAjustmentSpeedAngular;
             }
             // Updated on every call, so the next interval is always measured from this call.
-            _buffAverage = Environment.TickCount;
+            _LastTickCount = Environment.TickCount;
             _LastResuAzimutRad = ResuAzimutRad;
         }
 	    #endregion

@@ -132,36 +132,30 @@ namespace _MachinesFP
         /// </summary>
         static void defineBoxBars()
         {
-            int i;
-            float current;
-            int tmpQCount;
-
-            float mult = 0;
+            float total = 0;
             float[] percents = new float[CountSections];
 
-            for (tmpQCount = 0; tmpQCount < CountSections; tmpQCount++)
+            for (int q = 0; q < CountSections; q++)
             {
                 // Only the first CountSections lengths count toward the total, so any unused
                 // trailing entries have no effect.
-                mult += SectionsLength[tmpQCount];
+                total += SectionsLength[q];
             }
 
-            for (i = 0; i < CountSections; i++)
+            for (int i = 0; i < CountSections; i++)
             {
                 // This is float division, so a total of zero gives non-finite coordinates rather
                 // than an exception.
-                percents[i] = SectionsLength[i] / mult;
+                percents[i] = SectionsLength[i] / total;
             }
 
-            current = 0;
+            float current = 0;
 
-            float dif = 0;
-
-            for (i = 0; i < CountSections; i++)
+            for (int i = 0; i < CountSections; i++)
             {
                 // dif is the running right edge. Sections share edges exactly, leaving no gaps or
                 // overlaps across the bar.
-                dif = current + percents[i];
+                float dif = current + percents[i];
 
                 // Corners go top-left, bottom-left, top-right, bottom-right, the same order as the
                 // template shapes above.
